@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.Advertisements;
+public class rewardedvideoads1 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID", true);
+		StartCoroutine(ShowAdWhenReady());
+	}
+	
+	IEnumerator ShowAdWhenReady() {
+		// Polls once per frame until an ad is ready, so the ad always appears once one loads.
+		while (!Advertisement.IsReady()) {
+			yield return null;
+		}
+		Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = HandleAdResult });
+	}
+	void HandleAdResult(ShowResult result)
+	{
+		switch(result)
+		{
+		// Finished and Skipped both set watchvideo to 1. Failed sets it to 0. Every result loads
+		// GamePlay.
+		case ShowResult.Finished:
+			PlayerPrefs.SetInt("watchvideo",1);
+			Application.LoadLevel("GamePlay");
+			Debug.Log ("Players get coins");
+			break;
+		case ShowResult.Skipped:
+			Debug.Log ("Player did not watch");
+			PlayerPrefs.SetInt("watchvideo",1);
+			Application.LoadLevel("GamePlay");
+			break;
+		case ShowResult.Failed:
+			Debug.Log ("Player failed to lunch");
+			PlayerPrefs.SetInt("watchvideo",0);
+			Application.LoadLevel("GamePlay");
+			break;
+		}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class rotate : MonoBehaviour {
+
+	// Use this for initialization
+	public float[] scales;
+	int i;
+	void Start () 
+	{
+		i=Random.Range(0,scales.Length-1);
+		// Saves the chosen scale under this object's name, so other scripts can look it up by that
+		// name.
+		PlayerPrefs.SetFloat(this.gameObject.name,scales[i]);
+	}
+}

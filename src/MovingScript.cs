@@ -39,7 +39,7 @@ public class MovingScript : MonoBehaviour {
     {
         if (!yes)
         {
-            transform.position = Vector3.Lerp(transform.position, parenttwo.transform.position, Time.fixedDeltaTime);
+            transform.position = Vector3.Lerp(transform.position, parentone.transform.position, Time.fixedDeltaTime);
         }
     }
 
@@ -210,7 +210,7 @@ public class MovingScript : MonoBehaviour {
             }
             else
             {
-                obj = gameObject;
+                obj = other.gameObject;
                 Instantiate(redpar, other.gameObject.transform.position, other.gameObject.transform.rotation);
                 other.gameObject.SetActive(false);
                 parent.SetActive(false);

@@ -294,8 +294,9 @@ public class OBMENOReadXML : OBMENOMoreGames
 		link5url = LevelCompletePopup.ThirdIconURL;
 
 		Texture6url = LevelCompletePopup.thirdIcon1TextureURL;
+		link6url = LevelCompletePopup.ThirdIcon1URL;
 
-		WWW www = new WWW (LevelCompletePopup.thirdIconTextureURL);
+		WWW www = new WWW (LevelCompletePopup.LeftIconTextureURL);
 		yield return www;
 		if (www.error == null) {
 			LevelCompletePopup.LeftIconTexture = www.texture;
@@ -313,7 +314,7 @@ public class OBMENOReadXML : OBMENOMoreGames
 			LevelCompletePopup.ThirdIconTexture = www.texture;
 		}
 
-		www = new WWW (LevelCompletePopup.RightIconTextureURL);
+		www = new WWW (LevelCompletePopup.LeftIcon1TextureURL);
 		yield return www;
 		if (www.error == null) {
 			LevelCompletePopup.LeftIcon1Texture = www.texture;
@@ -354,6 +355,7 @@ public class OBMENOReadXML : OBMENOMoreGames
 		link5url = LevelFailPopup.ThirdIconURL;
 
 		Texture6url = LevelFailPopup.thirdIcon1TextureURL;
+		link6url = LevelFailPopup.ThirdIcon1URL;
 
 		WWW www = new WWW (LevelFailPopup.LeftIconTextureURL);
 		yield return www;

@@ -68,9 +68,12 @@ public static class Scenes
 		Add<StartMENuAds>(Make("StartMENuAds"));
 		GameObject menu = Make("MainMenu"), selection = Make("SpinnerSelectionUI"), spinners = Make("Spinners");
 		GameObject watchvideo = Make("WatchVideo"), crossads = Make("CrossAds");
+		// FinalsizeScore opens the panels when it starts; the icons wake after newscripted has asked
+		// for the menu popup.
 		watchvideo.SetActive(false);
+		crossads.SetActive(false);
 		Add<rewardedvideoads>(watchvideo);
-		Add<newscripted>(crossads);
+		Add<newscripted>(Make("newscripted"));
 		for (int i = 0; i < 6; i++)
 		{
 			GameObject icon = Make("CrossAd" + i, crossads);

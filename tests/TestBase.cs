@@ -28,9 +28,15 @@ public abstract class TestBase : IDisposable
 		Console.SetOut(console);
 	}
 
-	// Loads a scene and runs its first frame.
+	// Loads a scene and runs its first frame. The menu page needs the ad manager that the splash
+	// scene keeps, so the splash scene runs first, to its end.
 	protected static void Load(string level)
 	{
+		if (level == "MenuPage" && !OBMENOAdsManager.Instance)
+		{
+			Load("Splash");
+			Run(AdIDs.NextLevelLoadTime + 0.2f);
+		}
 		Engine.Load(level);
 		Engine.Step(1f / 30);
 	}

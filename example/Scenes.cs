@@ -126,7 +126,6 @@ public static class Scenes
 		Add<Movement>(player).cam = MainCamera();
 		Add<Rigidbody>(player);
 		Add<Collider>(player);
-		Add<Rotatespinner>(player);
 		Add<splitobj>(Make("Split"));
 		Add<PlayerNames>(Make("PlayerNames"));
 
@@ -142,6 +141,9 @@ public static class Scenes
 		GameObject power = At(Make("PowerUp"), 10, 10);
 		Add<Collider>(power);
 		Add<powerpointscript>(power).target = player;
+		// The spin is read after Movement has set the speed for the player's size and a power-up
+		// has raised it.
+		Add<Rotatespinner>(player);
 
 		GameObject size = Make("PlayerScore");
 		Add<TextMesh>(size);

@@ -28,7 +28,6 @@ public class powerpointscript : MonoBehaviour {
 			previouspeed=Rotatespinner.speed;
 			rotate=true;
 			Invoke("SpeedStop",3f);
-			this.gameObject.SetActive(false);
 		}
 
 	}

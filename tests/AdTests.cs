@@ -158,4 +158,19 @@ public class AdTests : TestBase
 		Find<SpriteButtonLeftPos4>("CrossAd2").gameObject.SendMessage("OnClick");
 		Assert.Equal("market://details?id=com.example.menu.left1", Application.openedURLs.Last());
 	}
+
+	[Fact]
+	public void LeftPos3CyclesItsCounterAndOpensItsLink()
+	{
+		SpriteButtonLeftPos3.i = 2;
+		SpriteButtonLeftPos3 button = Add<SpriteButtonLeftPos3>();
+		button.gameurl = "market://details?id=com.example.pos3";
+		Engine.Step(1f / 30);
+		Assert.Equal(3, SpriteButtonLeftPos3.i);
+		Add<SpriteButtonLeftPos3>();
+		Engine.Step(1f / 30);
+		Assert.Equal(0, SpriteButtonLeftPos3.i);
+		button.gameObject.SendMessage("OnMouseDown");
+		Assert.Equal(button.gameurl, Application.openedURLs.Last());
+	}
 }

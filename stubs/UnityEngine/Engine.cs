@@ -169,6 +169,7 @@ namespace UnityEngine
 			PlayerPrefs.DeleteAll();
 			Application.openedURLs.Clear();
 			Resources.prefabs.Clear();
+			GUILayout.pressed.Clear();
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			Time.timeScale = 1;
 		}

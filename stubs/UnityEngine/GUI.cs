@@ -35,7 +35,7 @@ namespace UnityEngine
 
 	public static class GUILayout
 	{
-		static readonly HashSet<string> pressed = new HashSet<string>();
+		internal static readonly HashSet<string> pressed = new HashSet<string>();
 
 		public static void Press(string label)
 		{

@@ -7,13 +7,9 @@ using Xunit;
 
 public class FacebookTests : TestBase
 {
-	public FacebookTests()
-	{
-		FB.LogOut();
-	}
-
 	public override void Dispose()
 	{
+		FB.LogOut();
 		Environment.SetEnvironmentVariable("FB_FIRST_NAME", null);
 		Environment.SetEnvironmentVariable("FB_ID", null);
 		Environment.SetEnvironmentVariable("FB_APP_ID", null);

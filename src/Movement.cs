@@ -63,85 +63,85 @@ public class Movement : MonoBehaviour
              playerspeed = 5f;
             Rotatespinner.speed = 400f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 5 && PlayerPrefs.GetInt("eatvalue") < 8)
+        if (PlayerPrefs.GetInt("eatvalue") >= 5 && PlayerPrefs.GetInt("eatvalue") < 8)
         {
             spinnersizevalue = 0.3f;
             playerspeed = 5.3f;
             Rotatespinner.speed = 425f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 8 && PlayerPrefs.GetInt("eatvalue") < 11)
+        if (PlayerPrefs.GetInt("eatvalue") >= 8 && PlayerPrefs.GetInt("eatvalue") < 11)
         {
             spinnersizevalue = 0.4f;
             playerspeed = 5.3f;
             Rotatespinner.speed = 450f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 11 && PlayerPrefs.GetInt("eatvalue") < 14)
+        if (PlayerPrefs.GetInt("eatvalue") >= 11 && PlayerPrefs.GetInt("eatvalue") < 14)
         {
             spinnersizevalue = 0.5f;
             playerspeed = 5.6f;
             Rotatespinner.speed = 500f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 14 && PlayerPrefs.GetInt("eatvalue") < 17)
+        if (PlayerPrefs.GetInt("eatvalue") >= 14 && PlayerPrefs.GetInt("eatvalue") < 17)
         {
             spinnersizevalue = 0.6f;
              playerspeed = 5.9f;
             Rotatespinner.speed = 550f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 17 && PlayerPrefs.GetInt("eatvalue") < 20)
+        if (PlayerPrefs.GetInt("eatvalue") >= 17 && PlayerPrefs.GetInt("eatvalue") < 20)
         {
             spinnersizevalue = 0.7f;
              playerspeed = 6.2f;
             Rotatespinner.speed = 575f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 20 && PlayerPrefs.GetInt("eatvalue") < 23)
+        if (PlayerPrefs.GetInt("eatvalue") >= 20 && PlayerPrefs.GetInt("eatvalue") < 23)
         {
             spinnersizevalue = 0.8f;
              playerspeed = 6.2f;
             Rotatespinner.speed = 600f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 23 && PlayerPrefs.GetInt("eatvalue") < 30)
+        if (PlayerPrefs.GetInt("eatvalue") >= 23 && PlayerPrefs.GetInt("eatvalue") < 30)
         {
             spinnersizevalue = 0.9f;
              playerspeed = 6.2f;
             Rotatespinner.speed = 625f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 30 && PlayerPrefs.GetInt("eatvalue") < 35)
+        if (PlayerPrefs.GetInt("eatvalue") >= 30 && PlayerPrefs.GetInt("eatvalue") < 35)
         {
             spinnersizevalue = 1f;
              playerspeed = 6.2f;
             Rotatespinner.speed = 650f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 35 && PlayerPrefs.GetInt("eatvalue") < 40)
+        if (PlayerPrefs.GetInt("eatvalue") >= 35 && PlayerPrefs.GetInt("eatvalue") < 40)
         {
             spinnersizevalue = 1.1f;
              playerspeed = 6.5f;
             Rotatespinner.speed = 700f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 40 && PlayerPrefs.GetInt("eatvalue") < 45)
+        if (PlayerPrefs.GetInt("eatvalue") >= 40 && PlayerPrefs.GetInt("eatvalue") < 45)
         {
             spinnersizevalue = 1.2f;
              playerspeed = 6.8f;
             Rotatespinner.speed = 725f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 45 && PlayerPrefs.GetInt("eatvalue") < 50)
+        if (PlayerPrefs.GetInt("eatvalue") >= 45 && PlayerPrefs.GetInt("eatvalue") < 50)
         {
             spinnersizevalue = 1.3f;
              playerspeed = 7.1f;
             Rotatespinner.speed = 750f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 50 && PlayerPrefs.GetInt("eatvalue") < 55)
+        if (PlayerPrefs.GetInt("eatvalue") >= 50 && PlayerPrefs.GetInt("eatvalue") < 55)
         {
             spinnersizevalue = 1.4f;
             Rotatespinner.speed = 780f;
              playerspeed = 7.4f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 55 && PlayerPrefs.GetInt("eatvalue") < 60)
+        if (PlayerPrefs.GetInt("eatvalue") >= 55 && PlayerPrefs.GetInt("eatvalue") < 60)
         {
             spinnersizevalue = 1.5f;
             Rotatespinner.speed = 800f;
              playerspeed = 7.7f;
         }
-        if (PlayerPrefs.GetInt("eatvalue") > 60 && PlayerPrefs.GetInt("eatvalue") < 65)
+        if (PlayerPrefs.GetInt("eatvalue") >= 60 && PlayerPrefs.GetInt("eatvalue") < 65)
         {
             spinnersizevalue = 1.6f;
              playerspeed = 8f;

@@ -67,63 +67,63 @@ public class MovingScript : MonoBehaviour {
             spinnersizevalue = 0.3f;
             myspeed = 1.1f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 5 && PlayerPrefs.GetFloat(gameObject.name) < 8)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 5 && PlayerPrefs.GetFloat(gameObject.name) < 8)
         {
             spinnersizevalue = 0.3f;
             myspeed = 1.1f;
         }
         // Speed is only assigned in the lowest bands; larger bands keep whatever speed was last
         // set.
-        if (PlayerPrefs.GetFloat(gameObject.name) > 8 && PlayerPrefs.GetFloat(gameObject.name) < 11)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 8 && PlayerPrefs.GetFloat(gameObject.name) < 11)
         {
             spinnersizevalue = 0.4f;
             myspeed = 1.0f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 11 && PlayerPrefs.GetFloat(gameObject.name) < 14)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 11 && PlayerPrefs.GetFloat(gameObject.name) < 14)
         {
             spinnersizevalue = 0.5f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 14 && PlayerPrefs.GetFloat(gameObject.name) < 17)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 14 && PlayerPrefs.GetFloat(gameObject.name) < 17)
         {
             spinnersizevalue = 0.6f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 17 && PlayerPrefs.GetFloat(gameObject.name) < 20)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 17 && PlayerPrefs.GetFloat(gameObject.name) < 20)
         {
             spinnersizevalue = 0.7f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 20 && PlayerPrefs.GetFloat(gameObject.name) < 23)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 20 && PlayerPrefs.GetFloat(gameObject.name) < 23)
         {
             spinnersizevalue = 0.8f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 23 && PlayerPrefs.GetFloat(gameObject.name) < 30)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 23 && PlayerPrefs.GetFloat(gameObject.name) < 30)
         {
             spinnersizevalue = 0.9f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 30 && PlayerPrefs.GetFloat(gameObject.name) < 35)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 30 && PlayerPrefs.GetFloat(gameObject.name) < 35)
         {
             spinnersizevalue = 1f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 35 && PlayerPrefs.GetFloat(gameObject.name) < 40)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 35 && PlayerPrefs.GetFloat(gameObject.name) < 40)
         {
             spinnersizevalue = 1.1f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 40 && PlayerPrefs.GetFloat(gameObject.name) < 45)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 40 && PlayerPrefs.GetFloat(gameObject.name) < 45)
         {
             spinnersizevalue = 1.2f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 45 && PlayerPrefs.GetFloat(gameObject.name) < 50)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 45 && PlayerPrefs.GetFloat(gameObject.name) < 50)
         {
             spinnersizevalue = 1.3f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 50 && PlayerPrefs.GetFloat(gameObject.name) < 55)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 50 && PlayerPrefs.GetFloat(gameObject.name) < 55)
         {
             spinnersizevalue = 1.4f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 55 && PlayerPrefs.GetFloat(gameObject.name) < 60)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 55 && PlayerPrefs.GetFloat(gameObject.name) < 60)
         {
             spinnersizevalue = 1.5f;
         }
-        if (PlayerPrefs.GetFloat(gameObject.name) > 60 && PlayerPrefs.GetFloat(gameObject.name) < 65)
+        if (PlayerPrefs.GetFloat(gameObject.name) >= 60 && PlayerPrefs.GetFloat(gameObject.name) < 65)
         {
             spinnersizevalue = 1.6f;
         }
@@ -213,7 +213,7 @@ public class MovingScript : MonoBehaviour {
                 obj = other.gameObject;
                 Instantiate(redpar, other.gameObject.transform.position, other.gameObject.transform.rotation);
                 other.gameObject.SetActive(false);
-                parent.SetActive(false);
+                other.gameObject.GetComponent<MovingScript>().parent.SetActive(false);
                 PlayerPrefs.DeleteKey(other.gameObject.name);
                 Invoke("activeaitrue", 5);
             }
@@ -272,7 +272,7 @@ public class MovingScript : MonoBehaviour {
         obj.transform.localScale = new Vector3(0.3f,0.3f,0.3f);
         obj.transform.position = obj.GetComponent<MovingScript>().parent.transform.position;
         obj.SetActive(true);
-        parent.SetActive(true);
+        obj.GetComponent<MovingScript>().parent.SetActive(true);
     }
     public void activetrue()
     {

@@ -8,7 +8,7 @@ public class rotateplayer : MonoBehaviour {
 	public float speed =300f;
 	void Start ()
 	{
-		i = Random.Range (0, positions.Length - 1);
+		i = Random.Range (0, positions.Length);
 
 		// Places this object at one of the preset positions when it starts.
 		this.transform.position=positions[i].transform.position;

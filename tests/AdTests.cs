@@ -52,16 +52,23 @@ public class AdTests : TestBase
 		Assert.Equal(ads.LevelFailPopup.ThirdIcon1URL, OBMENOReadXML.link6url);
 	}
 
+	// The level-fail popup fetches all six of its icons.
 	[Fact]
-	public void LevelCompleteIconsLoadFromTheirOwnURLs()
+	public void PopupIconsLoadFromTheirOwnURLs()
 	{
 		Serve("main.xml", "Main+Studio");
 		server.files["menu/left.png"] = png;
 		server.files["menu/right.png"] = png;
+		foreach (string icon in new[] { "left", "right", "third", "left1", "right1", "third1" })
+		{
+			server.files["fail/" + icon + ".png"] = png;
+		}
 		OBMENOAdsManager ads = Splash("main.xml", "main.xml");
 		Assert.Equal(3, ads.LevelCompletePopup.LeftIconTexture.width);
 		Assert.NotNull(ads.LevelCompletePopup.RightIconTexture);
 		Assert.Null(ads.LevelCompletePopup.LeftIcon1Texture);
+		AdDetails fail = ads.LevelFailPopup;
+		Assert.All(new[] { fail.LeftIconTexture, fail.RightIconTexture, fail.ThirdIconTexture, fail.LeftIcon1Texture, fail.RightIcon1Texture, fail.ThirdIcon1Texture }, Assert.NotNull);
 	}
 
 	// With the menu ad off, or on with its image missing.

@@ -61,11 +61,28 @@ public class GamePlayTests : TestBase
 		small.transform.localScale = Vector3.one * 0.1f;
 		Find<MovingScript>(receiver).gameObject.SendMessage("OnTriggerEnter", Find<Collider>(other));
 		Assert.True(big.gameObject.activeSelf);
+		Assert.True(big.parent.activeSelf);
 		Engine.Step(4.9f);
 		Assert.False(small.gameObject.activeSelf);
+		Assert.False(small.parent.activeSelf);
 		Engine.Step(0.2f);
 		Assert.True(small.gameObject.activeSelf);
+		Assert.True(small.parent.activeSelf);
 		Assert.Equal(small.parent.transform.position, small.transform.position);
+	}
+
+	// A stored size on a band's lower edge belongs to that band.
+	[Fact]
+	public void SpinnerSizeFollowsItsBandIncludingTheEdge()
+	{
+		Load("GamePlay");
+		MovingScript ai = Find<MovingScript>("AI1");
+		PlayerPrefs.SetFloat("AI1", 42);
+		Engine.Step(1f / 30);
+		Assert.Equal(1.2f, ai.spinnersizevalue);
+		PlayerPrefs.SetFloat("AI1", 30);
+		Engine.Step(1f / 30);
+		Assert.Equal(1f, ai.spinnersizevalue);
 	}
 
 	[Fact]
@@ -145,11 +162,20 @@ public class GamePlayTests : TestBase
 	{
 		Load("GamePlay");
 		Assert.Equal(Math.Cos(300 / 30.0 * Math.PI / 180), Find<rotateAI>().transform.up.y, 4);
-		rotateplayer start = Add<rotateplayer>();
-		start.positions = new[] { new GameObject("First"), new GameObject("Second") };
-		start.positions[0].transform.position = new Vector3(5, 6, 0);
+		// Twenty starts from two entries each: the last entry is picked too.
+		GameObject first = new GameObject("First"), second = new GameObject("Second");
+		first.transform.position = new Vector3(5, 6, 0);
+		rotateplayer[] starts = new rotateplayer[20];
+		for (int i = 0; i < starts.Length; i++)
+		{
+			starts[i] = Add<rotateplayer>("Start" + i);
+			starts[i].positions = new[] { first, second };
+			starts[i].gameObject.AddComponent<rotate>().scales = new[] { 1f, 2f };
+		}
 		Engine.Step(1f / 30);
-		Assert.Equal(new Vector3(5, 6, 0), start.transform.position);
+		Assert.All(starts, start => Assert.Contains(start.transform.position, new[] { first.transform.position, second.transform.position }));
+		Assert.Contains(starts, start => start.transform.position.Equals(second.transform.position));
+		Assert.Contains(starts, start => PlayerPrefs.GetFloat(start.name) == 2);
 	}
 
 	[Fact]

@@ -152,11 +152,15 @@ namespace Facebook.Unity.Example
         }
 
         /// <summary>
-        /// Reads first_name and id before storing anything, so if either key is missing it throws
-        /// and nothing is saved.
+        /// Stores nothing when the request failed or was cancelled. Reads first_name and id before
+        /// storing anything, so if either key is missing it throws and nothing is saved.
         /// </summary>
         void GetFacebookData(IGraphResult result)//get data about the user
         {
+            if (result.Error != null || result.Cancelled)
+            {
+                return;
+            }
             string name = result.ResultDictionary["first_name"].ToString();
             string i = result.ResultDictionary["id"].ToString();
             Debug.Log("fbName: " + name);

@@ -118,15 +118,15 @@ public class OBMENOReadXML : OBMENOMoreGames
 			PromoCode = xmlDoc.SelectNodes ("gameconfigs/Promo") [0].Attributes.GetNamedItem ("code").Value;
 		}
 		Debug.Log ("current id info : " + CurrentIDInfo +" :: "+PromoCode);
-		string[] test = CurrentIDInfo.Split('_');
-		if (test[0] == "1") {
+		string[] idInfo = CurrentIDInfo.Split('_');
+		if (idInfo[0] == "1") {
 			BribeviaDebug.Log("Menu Ad true");
 			IsMenuAdOn = true;
 		}
-		AppodealData = test[1];
-		AdmobXmlData = test[2];
+		AppodealData = idInfo[1];
+		AdmobXmlData = idInfo[2];
 
-		if (test[3] == "1") 
+		if (idInfo[3] == "1") 
 		{
 			IsNoAdsButton = true;
 		}

@@ -1,5 +1,3 @@
-using System.Collections.Generic;
-
 namespace Facebook.Unity.Example
 {
     using System.Collections.Generic;

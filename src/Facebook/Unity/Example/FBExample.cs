@@ -1,7 +1,3 @@
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
 namespace Facebook.Unity.Example
 {
 
@@ -69,18 +65,18 @@ namespace Facebook.Unity.Example
         /// <param name="result">Result.</param>
         private void LoginCallback(IResult result)
         {
-            string t;
+            string message;
             if (result.Error != null)
             {
-                t = "Error Response:\n" + result.Error;
+                message = "Error Response:\n" + result.Error;
             }
             else if (!FB.IsLoggedIn)
             {
-                t = "Login cancelled by Player";
+                message = "Login cancelled by Player";
             }
             else
             {
-                t = "Login was successful!";
+                message = "Login was successful!";
 
                 FB.API("me?fields=first_name", Facebook.Unity.HttpMethod.GET, GetFacebookData);
             }
@@ -162,15 +158,15 @@ namespace Facebook.Unity.Example
                 return;
             }
             string name = result.ResultDictionary["first_name"].ToString();
-            string i = result.ResultDictionary["id"].ToString();
+            string id = result.ResultDictionary["id"].ToString();
             Debug.Log("fbName: " + name);
             PlayerPrefs.SetString("playername", name);
             inputname.text = name;
 
-            Debug.Log("userid: " + i);
+            Debug.Log("userid: " + id);
 
             // The picture URL is built from the user id and stored under "textureurl".
-            this.textureurl = "http://graph.facebook.com/" + i + "/picture";
+            this.textureurl = "http://graph.facebook.com/" + id + "/picture";
             PlayerPrefs.SetString("textureurl", textureurl);
 
 
@@ -209,10 +205,10 @@ namespace Facebook.Unity.Example
             // Fetches the picture for the id in the result only while logged in.
             if (FB.IsLoggedIn)
             {
-                WWW url = new WWW("http://graph.facebook.com/" + result.ResultDictionary["id"] + "/picture");
-                Texture2D textFb2 = new Texture2D(128, 128, TextureFormat.DXT1, false);
-                yield return url;
-                url.LoadImageIntoTexture(textFb2);
+                WWW www = new WWW("http://graph.facebook.com/" + result.ResultDictionary["id"] + "/picture");
+                Texture2D picture = new Texture2D(128, 128, TextureFormat.DXT1, false);
+                yield return www;
+                www.LoadImageIntoTexture(picture);
                 Debug.Log("Working");
             }
         }
